@@ -14,5 +14,6 @@ public class Settings : MonoBehaviour
    }
 
    public void _setVolumeMusic (float volume){
+      audioMixer.SetFloat("music",volume);
    }
 }

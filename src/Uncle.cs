@@ -173,10 +173,9 @@ public class Uncle : MonoBehaviour
                 if (Shields.instance.g == "Green" && Shields.S_G)
                 {
 
-                    // The floating text shows 35 while the score only rises by 25.
                     point = 35;
                     coin._coin += 5;
-                    Score.scoreValue += 25;
+                    Score.scoreValue += point;
                     Shields.instance._d_green(0.05f);
                     int kl = PlayerPrefs.GetInt("Kills", 0);
                     Instantiate(Explode, transform.position, Quaternion.identity);

@@ -320,6 +320,7 @@ public class Unlock : MonoBehaviour
             cash -= wBuy;
 
             PlayerPrefs.SetInt("Coins", cash);
+            unlocked = "white";
             pnlConfirm.gameObject.SetActive(true);
             KingJuggy.gameObject.SetActive(false);
             purchased.color = new Color32(246, 112, 250, 255);
@@ -346,6 +347,7 @@ public class Unlock : MonoBehaviour
         {
             cash -= oBuy;
             PlayerPrefs.SetInt("Coins", cash);
+            unlocked = "orange";
             
             pnlConfirm.gameObject.SetActive(true);
             _l_orange.gameObject.SetActive(true);
@@ -372,6 +374,7 @@ public class Unlock : MonoBehaviour
         {
             cash -= dBuy;
             PlayerPrefs.SetInt("Coins", cash);
+            unlocked = "dark";
             purchased.color = new Color32(246, 112, 250, 255);
             KingJuggy.gameObject.SetActive(false);
             KingSkullNut.gameObject.SetActive(true);
