@@ -68,6 +68,8 @@ namespace com.apptutti.sdk
         public bool useSDKExit;
         /// <summary>Billing answers unpaid; only a test's own call sets this.</summary>
         public bool answerPaid;
+        /// <summary>Only a test's own call sets this: consuming then fails with a message.</summary>
+        public bool consumeFails;
 
         /// <summary>What was asked for: no ad is shown.</summary>
         public int bannerRequests, interstitialRequests, moreGameRequests, exitRequests;
@@ -114,6 +116,11 @@ namespace com.apptutti.sdk
 
         public void ConsumePurchase(string productId, string cpOrderId, IConsumeListener listener)
         {
+            if (consumeFails)
+            {
+                listener.onFailure("Consume failed: billing is not available");
+                return;
+            }
             foreach (List<PurchaseInfo> list in unconsumed.Values)
             {
                 PurchaseInfo match = list.Find(p => p.productId == productId && p.cpOrderId == cpOrderId);
