@@ -262,13 +262,12 @@ public class MenuTests : Harness
         Find<panelInfo>().Show_PanelSet();
         var settings = Find<Settings>();
         settings._setVolumeSfx(-10f);
-        settings._setVolumeMusic(-20f);
         Assert.True(settings.audioMixer.GetFloat("volume", out float sfx));
         Assert.True(settings.audioMixer.GetFloat("music", out float music));
-        Assert.Equal(-10f, sfx);
-        Assert.Equal(-20f, music);
-        settings._setVolumeMusic(-5f);
+        Assert.Equal((-10f, 0f), (sfx, music));
+        settings._setVolumeMusic(-20f);
         settings.audioMixer.GetFloat("volume", out sfx);
-        Assert.Equal(-10f, sfx);
+        settings.audioMixer.GetFloat("music", out music);
+        Assert.Equal((-10f, -20f), (sfx, music));
     }
 }
