@@ -47,6 +47,19 @@ public class RunTests : Harness
     }
 
     [Fact]
+    public void ATouchDragSlowsTimeAndItsEndLaunchesTheBall()
+    {
+        Run();
+        Quiet();
+        Host.Touches(new Touch { phase = TouchPhase.Began, position = centre });
+        Host.Step();
+        Assert.Equal(0.05f, Time.timeScale);
+        Host.Touches(new Touch { phase = TouchPhase.Ended, position = centre + new Vector2(-192, 192) });
+        Host.Step();
+        Assert.Equal(new Vector2(-3, 3), Ball.rigbody.velocity);
+    }
+
+    [Fact]
     public void AnEmptiedSlowMeterEndsTheRunDrained()
     {
         Run();

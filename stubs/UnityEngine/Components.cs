@@ -45,9 +45,7 @@ namespace UnityEngine
         public Vector2 GetTextureOffset(string name) { return offsets.TryGetValue(name, out Vector2 v) ? v : Vector2.zero; }
         public void SetTextureOffset(string name, Vector2 value) { offsets[name] = value; }
         public void SetFloat(int nameID, float value) { floats[nameID] = value; }
-        public void SetFloat(string name, float value) { SetFloat(Shader.PropertyToID(name), value); }
         public float GetFloat(int nameID) { return floats.TryGetValue(nameID, out float v) ? v : 0f; }
-        public float GetFloat(string name) { return GetFloat(Shader.PropertyToID(name)); }
     }
 
     public class Renderer : Component
@@ -63,7 +61,6 @@ namespace UnityEngine
                 if (instance == null) sharedMaterial = instance = new Material(sharedMaterial ?? new Material("Default"));
                 return instance;
             }
-            set { sharedMaterial = instance = value; }
         }
     }
 

@@ -109,11 +109,6 @@ namespace UnityEngine
             return component;
         }
 
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return Engine.objects.FindAll(go => go.tag == tag && go.activeInHierarchy).ToArray();
-        }
-
         public T GetComponent<T>()
         {
             foreach (Component c in components)

@@ -9,7 +9,6 @@ namespace UnityEngine
         internal int framesLeft = 5;
         internal int sceneIndex;
         public float progress { get; internal set; }
-        public bool isDone { get { return progress >= 1f; } }
     }
 }
 
@@ -20,7 +19,6 @@ namespace UnityEngine.SceneManagement
         static readonly Dictionary<int, (string name, Action build)> scenes = new Dictionary<int, (string, Action)>();
         static int? pending;
         static AsyncOperation loading;
-        public static int activeSceneIndex { get; private set; } = -1;
 
         internal static void Register(string name, int index, Action build) { scenes[index] = (name, build); }
 
@@ -44,7 +42,6 @@ namespace UnityEngine.SceneManagement
 
         static void Load(int index)
         {
-            activeSceneIndex = index;
             Engine.LoadScene(scenes[index].build);
         }
 
@@ -73,7 +70,6 @@ namespace UnityEngine.SceneManagement
         {
             pending = null;
             loading = null;
-            activeSceneIndex = -1;
         }
     }
 }
