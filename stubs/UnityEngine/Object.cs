@@ -35,7 +35,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0f)
         {
-            GameObject go = obj is Component c ? c.gameObject : obj as GameObject;
+            GameObject go = obj as GameObject;
             if (t <= 0f) Engine.Destroy(go);
             else Engine.Later(Time.time + t, () => Engine.Destroy(go));
         }
@@ -61,8 +61,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target is Component c ? c.gameObject : target as GameObject;
-            go.kept = true;
+            ((GameObject)target).kept = true;
         }
     }
 
