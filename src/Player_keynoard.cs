@@ -190,6 +190,7 @@ public class Player_keynoard : MonoBehaviour
             if (ballPos.y <= min_Y || ballPos.y >= max_Y)
             {
                 rigbody.position = new Vector2(0f, 0f);
+                ballPos = new Vector3(0f, 0f, ballPos.z);
                 // Invoke uses scaled time, so with timeScale at 0 the death call waits until time
                 // resumes.
                 Invoke("dead", 0.1f);

@@ -64,20 +64,22 @@ public class AdsTests : Harness
     [Fact]
     public void TheSdkDemoCreditsPurchasesVideosAndExitsThroughTheSdk()
     {
+        PlayerPrefs.SetInt("Golds", 35);
         Sdk.answerPaid = true;
         Sdk.Pay("100golds", Sdk.localUserId, new IPayListener(r => { }, m => { }));
         Sdk.Pay("sword", Sdk.localUserId, new IPayListener(r => { }, m => { }));
+        Sdk.Pay("100golds", Sdk.localUserId, new IPayListener(r => { }, m => { }));
         Sdk.answerPaid = false;
         var demo = Game.BuildSdkDemo();
         Host.Step();
-        Assert.Equal(100, PlayerPrefs.GetInt("Golds"));
-        Assert.Equal("Golds: 100", demo.goldText.text);
+        Assert.Equal(235, PlayerPrefs.GetInt("Golds"));
+        Assert.Equal("Golds: 235, Reason: query", demo.goldText.text);
 
         Assert.Contains("Payment failed", Logged(demo.BuyOneGold));
-        Assert.Equal(100, PlayerPrefs.GetInt("Golds"));
+        Assert.Equal(235, PlayerPrefs.GetInt("Golds"));
         Sdk.answerPaid = true;
         demo.BuyOneGold();
-        Assert.Equal(200, PlayerPrefs.GetInt("Golds"));
+        Assert.Equal(335, PlayerPrefs.GetInt("Golds"));
 
         demo.productIdField.text = "sword";
         demo.productIdField.onEndEdit.Invoke("sword");
@@ -85,7 +87,7 @@ public class AdsTests : Harness
         Sdk.QueryInventory(Sdk.localUserId, new IQueryListener(list => Assert.Empty(list), m => { }));
 
         demo.VideoAd();
-        Assert.Equal(210, PlayerPrefs.GetInt("Golds"));
+        Assert.Equal(345, PlayerPrefs.GetInt("Golds"));
         demo.BannerAd();
         demo.InterstitialAd();
         demo.ShowMoreGame();
@@ -109,6 +111,7 @@ public class AdsTests : Harness
     {
         Sdk.adsEnabled = false;
         var demo = Game.BuildSdkDemo();
+        Host.Step();
         Assert.False(demo.interstitialAdButton.gameObject.activeSelf);
         Assert.False(demo.videoAdButton.gameObject.activeSelf);
         Assert.True(demo.bannerAdButton.gameObject.activeSelf && demo.moreGameButton.gameObject.activeSelf);
@@ -122,8 +125,8 @@ public class AdsTests : Harness
         Sdk.Pay("100golds", Sdk.localUserId, new IPayListener(r => { }, m => { }));
         Sdk.consumeFails = true;
         var demo = Game.BuildSdkDemo();
-        Assert.Contains("Failed to consume", Logged(demo.BuyOneGold));
         Host.Step();
+        Assert.Contains("Failed to consume", Logged(demo.BuyOneGold));
         Assert.Equal(0, PlayerPrefs.GetInt("Golds"));
         Assert.Equal("Golds: 0", demo.goldText.text);
     }

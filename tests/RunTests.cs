@@ -102,6 +102,33 @@ public class RunTests : Harness
     }
 
     [Fact]
+    public void AfterAnOffGridDeathAReviveLastsAndRestartReloadsAtTheFirstTry()
+    {
+        Run();
+        Quiet();
+        Ball.rigbody.position = new Vector2(0, 4.8f);
+        Ball.rigbody.velocity = new Vector2(0, 3);
+        Steps(30);
+        Assert.True(Dead);
+        Assert.Equal("Off-Grid?!", Menus.instance.reason.text);
+        Find<AdManager>().VideoAd();
+        Steps(30);
+        Assert.False(Dead);
+
+        Steps(120);
+        Assert.True(Dead);
+        var menus = Menus.instance;
+        menus.noreward();
+        menus.restart();
+        Steps(30);
+        Assert.NotSame(menus, Menus.instance);
+        Quiet();
+        Host.Run(1f);
+        Assert.False(Dead);
+        Assert.False(Menus.isGamePaused);
+    }
+
+    [Fact]
     public void CreaturesSpawnInTheirLanesAndACatchPaysOut()
     {
         Run();

@@ -1,6 +1,7 @@
 // Stand-in for the Apptutti SDK: sign-in answers the local player, ads are only recorded, billing answers unpaid.
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace com.apptutti.sdk
 {
@@ -79,7 +80,20 @@ namespace com.apptutti.sdk
         /// <summary>Stand-in only: a fresh SDK with its default settings.</summary>
         public static void Reset() { instance = new ApptuttiSDK(); }
 
-        public void Init(IInitListener listener) { listener.onSuccess(new UserInfo { userId = localUserId }); }
+        ApptuttiSDKCallbacks callbacks;
+
+        /// <summary>Sign-in answers on a later frame, as the SDK's does, never inside the call.</summary>
+        public void Init(IInitListener listener)
+        {
+            if (callbacks == null)
+            {
+                GameObject host = new GameObject("ApptuttiSDKCallbacks");
+                UnityEngine.Object.DontDestroyOnLoad(host);
+                callbacks = host.AddComponent<ApptuttiSDKCallbacks>();
+            }
+            UserInfo user = new UserInfo { userId = localUserId };
+            callbacks.Later(() => listener.onSuccess(user));
+        }
         public bool IsAdsEnabled() { return adsEnabled; }
         public void BannerAd() { bannerRequests++; }
         public void InterstitialAd() { interstitialRequests++; }
@@ -141,6 +155,22 @@ namespace com.apptutti.sdk
         {
             if (!unconsumed.TryGetValue(userId, out List<PurchaseInfo> list)) unconsumed[userId] = list = new List<PurchaseInfo>();
             return list;
+        }
+    }
+
+    /// <summary>Stand-in only: kept across scene loads, it delivers the SDK's answers in its Update, from the frame after the call.</summary>
+    public class ApptuttiSDKCallbacks : MonoBehaviour
+    {
+        readonly List<(int frame, Action answer)> pending = new List<(int, Action)>();
+
+        internal void Later(Action answer) { pending.Add((Time.frameCount, answer)); }
+
+        void Update()
+        {
+            int now = Time.frameCount;
+            List<(int frame, Action answer)> due = pending.FindAll(p => p.frame < now);
+            pending.RemoveAll(p => p.frame < now);
+            foreach (var p in due) p.answer();
         }
     }
 }
