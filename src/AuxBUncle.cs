@@ -59,11 +59,10 @@ public class AuxBUncle : MonoBehaviour
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
 
-                // Adds the session kill count to the stored total, so with 40 stored and 3 session
-                // kills, 43 is saved.
+                // Each catch adds one to the stored kill total, as it does to the session count.
                 int kills = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
@@ -77,7 +76,7 @@ public class AuxBUncle : MonoBehaviour
 
                 int kills = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
@@ -91,7 +90,7 @@ public class AuxBUncle : MonoBehaviour
 
                 int kills = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
@@ -105,7 +104,7 @@ public class AuxBUncle : MonoBehaviour
 
                 int kills = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
@@ -119,7 +118,7 @@ public class AuxBUncle : MonoBehaviour
 
                 int kills = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
@@ -134,7 +133,7 @@ public class AuxBUncle : MonoBehaviour
 
                 int kills = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
@@ -147,7 +146,7 @@ public class AuxBUncle : MonoBehaviour
                 ShowFloating();
                 int kills = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
             // Deactivation is delayed so the trigger handling and spawned effects finish first.

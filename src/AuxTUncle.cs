@@ -51,11 +51,10 @@ public class AuxTUncle : MonoBehaviour
             if (Eye)
             {
                 point = 10;
-                // Coin totals build on the session coin count, so with 50 stored and 30 session
-                // coins, 80 is saved.
+                // The stored coin total grows by this catch's coins, so with 50 stored, 60 is saved.
                 coin._coin += 10;
                 int Coin = PlayerPrefs.GetInt("Coins", 0);
-                Coin += coin._coin;
+                Coin += 10;
                 PlayerPrefs.SetInt("Coins", Coin);
                 Score.scoreValue += point;
 
@@ -71,7 +70,7 @@ public class AuxTUncle : MonoBehaviour
                 ShowFloating();
                 int kills = PlayerPrefs.GetInt("Kills");
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
                 // Eye, Aouwy and Yum also pass 0.09 to the God meter; the other kinds do not.
                 God.instance._hit(0.09f);
@@ -82,7 +81,7 @@ public class AuxTUncle : MonoBehaviour
                 point = 10;
                 coin._coin += 10;
                 int Coin = PlayerPrefs.GetInt("Coins", 0);
-                Coin += coin._coin;
+                Coin += 10;
                 PlayerPrefs.SetInt("Coins", Coin);
                 Score.scoreValue += point;
 
@@ -95,7 +94,7 @@ public class AuxTUncle : MonoBehaviour
                 ShowFloating();
                 int kills = PlayerPrefs.GetInt("Kills");
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
@@ -104,7 +103,7 @@ public class AuxTUncle : MonoBehaviour
                 point = 20;
                 coin._coin += 20;
                 int Coin = PlayerPrefs.GetInt("Coins", 0);
-                Coin += coin._coin;
+                Coin += 20;
                 PlayerPrefs.SetInt("Coins", Coin);
                 Score.scoreValue += point;
 
@@ -117,7 +116,7 @@ public class AuxTUncle : MonoBehaviour
                 ShowFloating();
                 int kills = PlayerPrefs.GetInt("Kills");
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
@@ -126,7 +125,7 @@ public class AuxTUncle : MonoBehaviour
                 point = 15;
                 coin._coin += 15;
                 int Coin = PlayerPrefs.GetInt("Coins", 0);
-                Coin += coin._coin;
+                Coin += 15;
                 PlayerPrefs.SetInt("Coins", Coin);
                 Score.scoreValue += point;
                 SoundManager.instance._Score();
@@ -134,22 +133,22 @@ public class AuxTUncle : MonoBehaviour
                 ShowFloating();
                 int kills = PlayerPrefs.GetInt("Kills");
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
-            // Brown adds session coins but does not save the coin total.
             if (brown)
             {
                 point = 10;
                 coin._coin += 10;
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + 10);
                 Score.scoreValue += point;
                 SoundManager.instance._Score();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
                 int kills = PlayerPrefs.GetInt("Kills");
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
             // Power Up
@@ -160,7 +159,7 @@ public class AuxTUncle : MonoBehaviour
                 // 0.5, whatever the current fill.
                 coin._coin += 10;
                 int Coin = PlayerPrefs.GetInt("Coins");
-                Coin += coin._coin;
+                Coin += 10;
                 PlayerPrefs.SetInt("Coins", Coin);
                 Score.scoreValue += point;
                 SoundManager.instance._Score();
@@ -172,7 +171,7 @@ public class AuxTUncle : MonoBehaviour
                 ShowFloating();
                 int kills = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
                 God.instance._hit(0.09f);
             }
@@ -182,7 +181,7 @@ public class AuxTUncle : MonoBehaviour
                 point = 7;
                 coin._coin += 5;
                 int Coin = PlayerPrefs.GetInt("Coins", 0);
-                Coin += coin._coin;
+                Coin += 5;
                 PlayerPrefs.SetInt("Coins", Coin);
                 Score.scoreValue += point;
                 SoundManager.instance._Score();
@@ -194,7 +193,7 @@ public class AuxTUncle : MonoBehaviour
                 {
                     Health.fill += Health.temp;
                 }
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
                 God.instance._hit(0.09f);
             }

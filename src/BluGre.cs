@@ -58,10 +58,9 @@ public class BluGre : MonoBehaviour
                 Instantiate(_explode, transform.position, Quaternion.identity);
                 _showFloating();
                 Invoke("_end", 0.01f);
-                // Kills are saved without adding to the session count, so the stored total only
-                // grows by kills made elsewhere in the session.
+                // The stored kill total grows by one; the session count is not raised.
                 int kills = PlayerPrefs.GetInt("Kills", 0);
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
 
@@ -78,7 +77,7 @@ public class BluGre : MonoBehaviour
                 _showFloating();
                 Invoke("_end", 0.01f);
                 int kills = PlayerPrefs.GetInt("Kills", 0);
-                kills = coin.kills + kills;
+                kills++;
                 PlayerPrefs.SetInt("Kills", kills);
             }
         }

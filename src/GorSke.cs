@@ -83,9 +83,8 @@ public class GorSke : MonoBehaviour
 
                 coin.kills++;
 
-                // Stored total becomes the old stored value plus the whole session count, so with
-                // 10 stored and kills now 3 it saves 13.
-                kl = coin.kills + kl;
+                // The stored total grows by one, so with 10 stored it saves 11.
+                kl++;
 
                 PlayerPrefs.SetInt("Kills", kl);
             }
@@ -93,8 +92,8 @@ public class GorSke : MonoBehaviour
             if (skeng)
             {
 
-                // A skeng catch does not increment coin.kills but still adds the current session
-                // count to the stored total.
+                // A skeng catch does not increment coin.kills but still adds one to the stored
+                // total.
                 point = 45;
 
                 Score.scoreValue += point;
@@ -111,7 +110,7 @@ public class GorSke : MonoBehaviour
 
                 int kl = PlayerPrefs.GetInt("Kills", 0);
                 
-                kl = coin.kills + kl;
+                kl++;
 
                 PlayerPrefs.SetInt("Kills", kl);
             }

@@ -70,9 +70,7 @@ public class LastBottom : MonoBehaviour
 
             coin.kills++;
 
-            // Stored total becomes the old stored value plus the whole session count, not a single
-            // increment.
-            a = coin.kills + a;
+            a++;
 
             PlayerPrefs.SetInt("Kills", a);
 

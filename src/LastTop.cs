@@ -63,6 +63,7 @@ public class LastTop : MonoBehaviour
                     point = 25;
 
                     coin._coin += 5;
+                    PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + 5);
                     Score.scoreValue += 25;
                     Shields.instance._d_green(0.05f);
                     int kl = PlayerPrefs.GetInt("Kills", 0);
@@ -72,8 +73,7 @@ public class LastTop : MonoBehaviour
                     }
                     coin.kills++;
 
-                    // Stored kills become the old stored value plus the whole session count.
-                    kl = coin.kills + kl;
+                    kl++;
 
                     PlayerPrefs.SetInt("Kills", kl);
 
@@ -109,7 +109,7 @@ public class LastTop : MonoBehaviour
 
                 coin.kills++;
 
-                kl = coin.kills + kl;
+                kl++;
 
                 PlayerPrefs.SetInt("Kills", kl);
 

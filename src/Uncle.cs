@@ -102,8 +102,7 @@ public class Uncle : MonoBehaviour
 
                 coin.kills++;
 
-                // Stored total becomes the old stored value plus the whole session count.
-                kl = coin.kills + kl;
+                kl++;
 
                 PlayerPrefs.SetInt("Kills", kl);
 
@@ -132,7 +131,7 @@ public class Uncle : MonoBehaviour
 
                 coin.kills++;
 
-                kl = coin.kills + kl;
+                kl++;
 
                 PlayerPrefs.SetInt("Kills", kl);
 
@@ -142,6 +141,7 @@ public class Uncle : MonoBehaviour
                 // A tiger catch gives 25 points and 5 coins and plays the _super sound.
                 point = 25;
                 coin._coin += 5;
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + 5);
                 Score.scoreValue += 25;
                 SoundManager.instance._super();
                 Instantiate(Explode, transform.position, Quaternion.identity);
@@ -158,7 +158,7 @@ public class Uncle : MonoBehaviour
 
                 coin.kills++;
 
-                kl = coin.kills + kl;
+                kl++;
 
                 PlayerPrefs.SetInt("Kills", kl);
 
@@ -175,6 +175,7 @@ public class Uncle : MonoBehaviour
 
                     point = 35;
                     coin._coin += 5;
+                    PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + 5);
                     Score.scoreValue += point;
                     Shields.instance._d_green(0.05f);
                     int kl = PlayerPrefs.GetInt("Kills", 0);
@@ -183,7 +184,7 @@ public class Uncle : MonoBehaviour
                     Invoke("end", 0.01f);
                     coin.kills++;
 
-                    kl = coin.kills + kl;
+                    kl++;
 
                     PlayerPrefs.SetInt("Kills", kl);
 

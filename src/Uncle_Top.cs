@@ -91,7 +91,7 @@ public class Uncle_Top : MonoBehaviour
                 int kl = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
 
-                kl = coin.kills + kl;
+                kl++;
 
                 PlayerPrefs.SetInt("Kills", kl);
             }
@@ -108,7 +108,7 @@ public class Uncle_Top : MonoBehaviour
 
                 coin.kills++;
 
-                kl = coin.kills + kl;
+                kl++;
 
                 PlayerPrefs.SetInt("Kills", kl);
             }
@@ -128,7 +128,7 @@ public class Uncle_Top : MonoBehaviour
 
                 coin.kills++;
 
-                kl = coin.kills + kl;
+                kl++;
 
                 PlayerPrefs.SetInt("Kills", kl);
 

@@ -159,6 +159,7 @@ public class RunTests : Harness
     [InlineData(typeof(AuxBottom), "Puffy", 10, 1, 0)]
     [InlineData(typeof(KingTop), "Bluo", 40, 0, 0)]
     [InlineData(typeof(KingBottom), "gorman", 50, 1, 0)]
+    [InlineData(typeof(KingBottom), "skeng", 45, 0, 0)]
     [InlineData(typeof(LastResortBottom), "Fogouw", 45, 1, 0.09)]
     [InlineData(typeof(LastResortTop), "Dyna", 27, 1, 0.09)]
     [InlineData(typeof(DarkTop), "glow", 20, 1, 0)]
@@ -174,6 +175,9 @@ public class RunTests : Harness
         Assert.Equal("+" + points, LastFloatingText());
         Assert.Equal(kills, coin.kills);
         Assert.Equal(meter + (float)god, God.instance.inc, 4);
+        Catch(prefab);
+        Assert.Equal(2, PlayerPrefs.GetInt("Kills"));
+        Assert.Equal(coin._coin, PlayerPrefs.GetInt("Coins"));
     }
 
     [Fact]
@@ -211,6 +215,7 @@ public class RunTests : Harness
         Assert.False(Dead);
         Assert.Equal(points, Score.scoreValue);
         Assert.Equal(5, coin._coin);
+        Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
         Assert.Equal(0.95f, Shields.instance._fill, 4);
     }
 
