@@ -186,8 +186,7 @@ public static class Game
         var remains = effect("Remains", false);
         var milestone = Blank(new GameObject("H_coin").AddComponent<H_coin>());
         milestone.bonus = floatText;
-        var shields = Blank(new GameObject("Shields").AddComponent<Shields>(), "_Orange_", "_green_");
-        shields._fill = shields._fill_o = 1f;
+        Blank(new GameObject("Shields").AddComponent<Shields>(), "_Orange_", "_green_");
 
         GameObject Bottom(string name, Action<Uncle> flag) => Prefab<Uncle>(name, "Tiger", 0.8f, c => { c.FloatText = floatText; c.Explode = explosion; c.self = remains; flag(c); });
         GameObject Top(string name, Action<Uncle_Top> flag) => Prefab<Uncle_Top>(name, "Top", 0.8f, c => { c.FloatingText = floatText; c.Explode = explosion; c.self = remains; flag(c); });

@@ -4,8 +4,7 @@ using UnityEngine;
 public class CameraShake : MonoBehaviour {
     public IEnumerator shake(float duration, float magnitude)
     {
-        // The z value is read here, but at the end x and y return to 0, not to the starting
-        // position.
+        // The starting position is read here, and the camera returns to it at the end.
         Vector3 orginalPos = transform.localPosition;
 
         float elapsed = 0f;
@@ -21,7 +20,7 @@ public class CameraShake : MonoBehaviour {
             // time.
             yield return null;
         }
-        transform.localPosition = new Vector3(0, 0, 0);
+        transform.localPosition = orginalPos;
     }
 
     

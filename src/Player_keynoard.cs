@@ -65,14 +65,15 @@ public class Player_keynoard : MonoBehaviour
         }
         
         // This forces timeScale to 0 or 1 every frame, after the gradual recovery above, so that
-        // recovery has no lasting effect; any slow motion comes only from DoSlowMotion below.
+        // recovery has no lasting effect; any slow motion comes only from DoSlowMotion below, and
+        // never while the game is paused.
         if (Menus.isGamePaused == true)
         {
             Time.timeScale = 0f;
         }
         else { Time.timeScale = 1f; }
 
-        if (mousePressed == true && DragSlow.instance.Slow.fillAmount > 0)
+        if (mousePressed == true && DragSlow.instance.Slow.fillAmount > 0 && Menus.isGamePaused == false)
         {
             timeManager.DoSlowMotion();
             DragSlow.instance.InSlow();
@@ -81,9 +82,8 @@ public class Player_keynoard : MonoBehaviour
 
     void newTouch()
     {
-        // Held every frame the button is down, so the start point follows the pointer and ends at
-        // the position where the button is released.
-        if (Input.GetMouseButton(0))
+        // Only on the frame the button goes down, so the start point is where the drag began.
+        if (Input.GetMouseButtonDown(0))
         {
             // An empty slow meter stops a drag from counting, so the release below does not launch
             // the ball.
@@ -105,11 +105,10 @@ public class Player_keynoard : MonoBehaviour
             mouseEndPosition = ray.origin;
             heading = mouseEndPosition - mouseStartPosition;
             distance = heading.magnitude;
-            // If start and end coincide, distance is 0 and direction gets NaN components.
-            direction = heading / distance;
-            // Velocity is scaled from the release point in world space, not from heading, so the
-            // launch depends on where the drag ends.
-            rigbody.velocity = speed * mouseEndPosition;
+            // If start and end coincide, distance is 0 and direction is zero.
+            direction = heading.normalized;
+            // The ball is launched at speed along the drag.
+            rigbody.velocity = speed * direction;
             mousePressed = false;
         }
 
@@ -129,14 +128,19 @@ public class Player_keynoard : MonoBehaviour
                 mouseStartPosition = ray.origin;
             }
 
-            if (Input.touches[0].phase == TouchPhase.Ended || Input.touches[0].phase == TouchPhase.Canceled)
+            // Like the mouse, only a touch that began with charge in the meter counts; a canceled
+            // touch ends the drag without a launch.
+            if ((Input.touches[0].phase == TouchPhase.Ended || Input.touches[0].phase == TouchPhase.Canceled) && mousePressed == true)
             {
                 Ray ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
                 mouseEndPosition = ray.origin;
                 heading = mouseEndPosition - mouseStartPosition;
                 distance = heading.magnitude;
-                direction = heading / distance;
-                rigbody.velocity = speed * mouseEndPosition;
+                direction = heading.normalized;
+                if (Input.touches[0].phase == TouchPhase.Ended)
+                {
+                    rigbody.velocity = speed * direction;
+                }
                 mousePressed = false;
             }
         }

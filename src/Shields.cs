@@ -65,10 +65,10 @@ public class Shields : MonoBehaviour
             // Stored charges above 5 still show as 5; the stored count itself is not reduced.
             if(coi > 5){
                 Dis_Orange.text = 5.ToString();
-                orange.fillAmount =1;
+                _fill_o =1;
             }else if(coi <= 5){
                 Dis_Orange.text = coi.ToString();
-                orange.fillAmount =1;
+                _fill_o =1;
             }
           
 
@@ -83,7 +83,7 @@ public class Shields : MonoBehaviour
 
            if(coi > 5){
                 Dis_Green.text = 5.ToString();
-                green.fillAmount=1;
+                _fill =1;
             }else if(coi <= 5){
                 Dis_Green.text = coi.ToString();
                 _fill =1;

@@ -619,7 +619,7 @@ public class Unlock : MonoBehaviour
             btnBlue.gameObject.SetActive(false);
         }
         //SCORE 200 - 549
-        if (highest > 200 && highest < 550 || _two == "yes")
+        if (highest >= 200 && highest < 550 || _two == "yes")
         {
 
             _white.gameObject.SetActive(false);
@@ -666,7 +666,7 @@ public class Unlock : MonoBehaviour
             btnBlue.gameObject.SetActive(false);
         }
         //SCORE 3000 - 4999
-        if (highest > 3000 && highest < 5000 || _two == "yes")
+        if (highest >= 3000 && highest < 5000 || _two == "yes")
         {
             _white.gameObject.SetActive(false);
             btnWhite.gameObject.SetActive(true);
@@ -687,8 +687,8 @@ public class Unlock : MonoBehaviour
             _blue.gameObject.SetActive(true);
             btnBlue.gameObject.SetActive(false);
         }
-        //score > 5000
-        if (highest > 5000 || _two == "yes")
+        //score >= 5000
+        if (highest >= 5000 || _two == "yes")
         {
             _white.gameObject.SetActive(false);
             btnWhite.gameObject.SetActive(true);

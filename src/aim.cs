@@ -32,12 +32,11 @@ public class aim : MonoBehaviour
     void Update()
     {
 
-        if (Input.GetMouseButton(0))
+        if (Input.GetMouseButtonDown(0))
         {
             mousePressed = true;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-            // Updated on every frame the button is held, so the start point ends up at the last
-            // held position, not where the press began.
+            // Set on the frame the button goes down, so the start point is where the press began.
             mouseStartPosition = ray.origin;
         }
         if (Input.GetMouseButtonUp(0))
@@ -48,12 +47,11 @@ public class aim : MonoBehaviour
                 mouseEndPosition = ray.origin;
                 heading = mouseEndPosition - mouseStartPosition;
                 distance = heading.magnitude;
-                // When the drag distance is zero, this division produces NaN components.
-                direction = heading / distance;
+                // When the drag distance is zero, the direction is zero.
+                direction = heading.normalized;
                 Vector2 force = new Vector2(direction.x, direction.y);
-                // The velocity is set to the release point in world space; direction and force are
-                // left unused.
-                rigbody.velocity = mouseEndPosition;
+                // The character is flung along the drag with fireForce.
+                rigbody.velocity = force * fireForce;
                 mousePressed = false;
             }
         }

@@ -25,9 +25,9 @@ public class bonus : MonoBehaviour {
     public rand Reset = (x, y) => timer = Random.Range(x, y);
      
     /// <summary>
-    /// Returns -x/y, and the timer subtracts it, so the timer goes up by timeScale/_x each frame.
+    /// Returns x/y, and the timer subtracts it, so the timer goes down by timeScale/_x each frame.
     /// </summary>
-    public Del decrement = (x,y ) => { return -x / y; };
+    public Del decrement = (x,y ) => { return x / y; };
 
     public delegate float Del(float x,float y);
     public delegate void rand(float x, float y);
@@ -38,9 +38,8 @@ public class bonus : MonoBehaviour {
         float time=timer;
         if (_active)
         {
-                // An exact comparison with zero; the reset branch runs only once the timer is
-                // exactly 0.
-                if (timer != 0)
+                // The reset branch runs once the timer reaches or passes 0.
+                if (timer > 0)
             {
                 time -= decrement(Time.timeScale, _x);
 

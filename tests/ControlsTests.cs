@@ -54,12 +54,16 @@ public class ControlsTests : Harness
             go.AddComponent<Collider2D>();
             a.timeManager = go.AddComponent<TimeManager>();
             a.cameraShake = shake;
+            a.fireForce = 2f;
         });
         Host.Mouse(true, new Vector2(540, 960));
         Host.Step();
+        Host.Mouse(true, new Vector2(540 + 96, 960));
+        Host.Step();
         Host.Mouse(false, new Vector2(540 + 192, 960 + 192));
         Host.Step();
-        Assert.Equal(new Vector2(1, 1), ball.rigbody.velocity);
+        Assert.Equal(System.MathF.Sqrt(2f), ball.rigbody.velocity.x, 4);
+        Assert.Equal(System.MathF.Sqrt(2f), ball.rigbody.velocity.y, 4);
 
         ball.rigbody.velocity = Vector2.zero;
         var death = new GameObject("Death") { tag = "Death" };
@@ -73,6 +77,8 @@ public class ControlsTests : Harness
         Host.Step();
         Assert.Equal(0.05f, Time.timeScale);
         Assert.NotEqual(0f, camera.localPosition.x);
+        Steps(120);
+        Assert.Equal(new Vector3(0, 0, -10), camera.localPosition);
         Menus.isGamePaused = false;
     }
 

@@ -39,11 +39,17 @@ public class RunTests : Harness
         Assert.True(meter.fillAmount < 1f);
         Host.Mouse(false, centre + new Vector2(192, 384));
         Host.Step();
-        Assert.Equal(3f, Ball.rigbody.velocity.x, 3);
-        Assert.Equal(6f, Ball.rigbody.velocity.y, 3);
+        Assert.Equal(3f / System.MathF.Sqrt(5f), Ball.rigbody.velocity.x, 3);
+        Assert.Equal(6f / System.MathF.Sqrt(5f), Ball.rigbody.velocity.y, 3);
         Steps(20);
         Assert.Equal(1f, meter.fillAmount);
         Assert.Equal(1f, Time.timeScale);
+
+        Menus.instance.pause();
+        Host.Mouse(true, centre);
+        Steps(2);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(1f, meter.fillAmount);
     }
 
     [Fact]
@@ -56,7 +62,21 @@ public class RunTests : Harness
         Assert.Equal(0.05f, Time.timeScale);
         Host.Touches(new Touch { phase = TouchPhase.Ended, position = centre + new Vector2(-192, 192) });
         Host.Step();
-        Assert.Equal(new Vector2(-3, 3), Ball.rigbody.velocity);
+        Assert.Equal(-3f / System.MathF.Sqrt(2f), Ball.rigbody.velocity.x, 3);
+        Assert.Equal(3f / System.MathF.Sqrt(2f), Ball.rigbody.velocity.y, 3);
+
+        Ball.rigbody.velocity = Vector2.zero;
+        Host.Touches(new Touch { phase = TouchPhase.Began, position = centre });
+        Host.Step();
+        Host.Touches(new Touch { phase = TouchPhase.Canceled, position = centre + new Vector2(192, 0) });
+        Host.Step();
+        Assert.Equal(Vector2.zero, Ball.rigbody.velocity);
+        Find<DragSlow>().Slow.fillAmount = 0f;
+        Host.Touches(new Touch { phase = TouchPhase.Began, position = centre });
+        Host.Step();
+        Host.Touches(new Touch { phase = TouchPhase.Ended, position = centre + new Vector2(192, 0) });
+        Host.Step();
+        Assert.Equal(Vector2.zero, Ball.rigbody.velocity);
     }
 
     [Fact]
