@@ -54,7 +54,7 @@ public class AuxBUncle : MonoBehaviour
                 // Each kind adds its own points: Puffy 10, Oncey 6, White and Ye 14, Ori 15, Hand
                 // 20, Rieen 25.
                 point = 10;
-                Score.scoreValue += (int)10;
+                Score.scoreValue += point;
                 SoundManager.instance._Score();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
@@ -69,7 +69,7 @@ public class AuxBUncle : MonoBehaviour
             if (Ori)
             {
                 point = 15;
-                Score.scoreValue += (int)15;
+                Score.scoreValue += point;
                 SoundManager.instance._Score();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
@@ -83,7 +83,7 @@ public class AuxBUncle : MonoBehaviour
             if (Rieen)
             {
                 point = 25;
-                Score.scoreValue += (int)25;
+                Score.scoreValue += point;
                 SoundManager.instance._Score();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
@@ -97,7 +97,7 @@ public class AuxBUncle : MonoBehaviour
             if (Hand)
             {
                 point = 20;
-                Score.scoreValue += (int)20;
+                Score.scoreValue += point;
                 SoundManager.instance._Score();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
@@ -111,7 +111,7 @@ public class AuxBUncle : MonoBehaviour
             if (White)
             {
                 point = 14;
-                Score.scoreValue += (int)14;
+                Score.scoreValue += point;
                 SoundManager.instance._Score();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
@@ -126,7 +126,7 @@ public class AuxBUncle : MonoBehaviour
             if (Ye)
             {
                 point = 14;
-                Score.scoreValue += (int)14;
+                Score.scoreValue += point;
                 SoundManager.instance._Score();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
@@ -140,7 +140,7 @@ public class AuxBUncle : MonoBehaviour
             if (Oncey)
             {
                 point = 6;
-                Score.scoreValue += (int)6;
+                Score.scoreValue += point;
                 SoundManager.instance._Score();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();

@@ -32,7 +32,7 @@ public class H_coin : MonoBehaviour
                 // Flipping trigger here stops the bonus repeating every frame while kills stays at
                 // 25.
                 trigger = true;
-                GameObject label = Instantiate(bonus) as GameObject;
+                GameObject label = Instantiate(bonus);
                 label.GetComponent<TextMesh>().text = "+" + (500);
                 Score.scoreValue = Score.scoreValue + 500;
             }
@@ -40,7 +40,7 @@ public class H_coin : MonoBehaviour
             if (coin.kills == 100 && trigger == true )
             {
                 trigger = false;
-                GameObject label = Instantiate(bonus) as GameObject;
+                GameObject label = Instantiate(bonus);
                 label.GetComponent<TextMesh>().text = "+" + (1200);
                 Score.scoreValue = Score.scoreValue + 1200;
             }
@@ -48,7 +48,7 @@ public class H_coin : MonoBehaviour
             if (coin.kills == 350 && !trigger == true)
             {
                 trigger = true;
-                GameObject label = Instantiate(bonus) as GameObject;
+                GameObject label = Instantiate(bonus);
                 label.GetComponent<TextMesh>().text = "+" + (2450);
                 Score.scoreValue = Score.scoreValue + 2450;
             }
@@ -56,7 +56,7 @@ public class H_coin : MonoBehaviour
             if (coin.kills == 800 && trigger == true )
             {
                 trigger = false;
-                GameObject label = Instantiate(bonus) as GameObject;
+                GameObject label = Instantiate(bonus);
                 label.GetComponent<TextMesh>().text = "+" + (3800);
                 Score.scoreValue = Score.scoreValue + 3800;
             }
@@ -64,7 +64,7 @@ public class H_coin : MonoBehaviour
             if (coin.kills == 2500 && !trigger == true )
             {
                 trigger = true;
-                GameObject label = Instantiate(bonus) as GameObject;
+                GameObject label = Instantiate(bonus);
 
                 label.GetComponent<TextMesh>().text = "+" + (7000);
                 Score.scoreValue = Score.scoreValue + 7000;

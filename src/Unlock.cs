@@ -743,7 +743,7 @@ public class Unlock : MonoBehaviour
         //sky owned
         if (PlayerPrefs.GetString("Sky", "no") == "own")
         {
-            s.gameObject.gameObject.SetActive(true);
+            s.gameObject.SetActive(true);
             _l_sky.gameObject.SetActive(false);
             btnSky.gameObject.SetActive(false);
         }

@@ -49,9 +49,8 @@ public class aim : MonoBehaviour
                 distance = heading.magnitude;
                 // When the drag distance is zero, the direction is zero.
                 direction = heading.normalized;
-                Vector2 force = new Vector2(direction.x, direction.y);
                 // The character is flung along the drag with fireForce.
-                rigbody.velocity = force * fireForce;
+                rigbody.velocity = direction * fireForce;
                 mousePressed = false;
             }
         }

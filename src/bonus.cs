@@ -35,15 +35,12 @@ public class bonus : MonoBehaviour {
     
     void Update()
     {
-        float time=timer;
         if (_active)
         {
                 // The reset branch runs once the timer reaches or passes 0.
                 if (timer > 0)
             {
-                time -= decrement(Time.timeScale, _x);
-
-                timer = time;
+                timer -= decrement(Time.timeScale, _x);
             }
                 else if (timer <= 0)
             {
