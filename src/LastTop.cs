@@ -64,7 +64,7 @@ public class LastTop : MonoBehaviour
 
                     coin._coin += 5;
                     PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + 5);
-                    Score.scoreValue += 25;
+                    Score.scoreValue += point;
                     Shields.instance._d_green(0.05f);
                     int kl = PlayerPrefs.GetInt("Kills", 0);
                     if (Health.fill < 1)

@@ -112,7 +112,7 @@ public class Uncle : MonoBehaviour
             {
                 // A brown catch scores 10 and counts a kill but skips God._hit.
                 point = 10;
-                Score.scoreValue += 10;
+                Score.scoreValue += point;
                 
                 
                 SoundManager.instance._Score();
@@ -142,7 +142,7 @@ public class Uncle : MonoBehaviour
                 point = 25;
                 coin._coin += 5;
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + 5);
-                Score.scoreValue += 25;
+                Score.scoreValue += point;
                 SoundManager.instance._super();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();

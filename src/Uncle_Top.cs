@@ -117,7 +117,7 @@ public class Uncle_Top : MonoBehaviour
 
                 // A rhondo catch gives 15 points.
                 point = 15;
-                Score.scoreValue += 15;
+                Score.scoreValue += point;
 
 
                 SoundManager.instance._Score();
