@@ -79,14 +79,14 @@ public class GorSke : MonoBehaviour
                 // Deactivation is delayed 0.01 s so the effects spawned above appear first.
                 Invoke("_end", 0.01f);
 
-                int kl = PlayerPrefs.GetInt("Kills", 0);
+                int kills = PlayerPrefs.GetInt("Kills", 0);
 
                 coin.kills++;
 
                 // The stored total grows by one, so with 10 stored it saves 11.
-                kl++;
+                kills++;
 
-                PlayerPrefs.SetInt("Kills", kl);
+                PlayerPrefs.SetInt("Kills", kills);
             }
 
             if (skeng)
@@ -108,11 +108,11 @@ public class GorSke : MonoBehaviour
                 showFloating();
                 Invoke("_end", 0.01f);
 
-                int kl = PlayerPrefs.GetInt("Kills", 0);
+                int kills = PlayerPrefs.GetInt("Kills", 0);
                 
-                kl++;
+                kills++;
 
-                PlayerPrefs.SetInt("Kills", kl);
+                PlayerPrefs.SetInt("Kills", kills);
             }
         }
 

@@ -61,7 +61,7 @@ public class LastBottom : MonoBehaviour
             ShowFloating();
             Invoke("bye", 0.01f);
 
-            int a = PlayerPrefs.GetInt("Kills", 0);
+            int kills = PlayerPrefs.GetInt("Kills", 0);
 
             if (Health.fill < 1)
             {
@@ -70,9 +70,9 @@ public class LastBottom : MonoBehaviour
 
             coin.kills++;
 
-            a++;
+            kills++;
 
-            PlayerPrefs.SetInt("Kills", a);
+            PlayerPrefs.SetInt("Kills", kills);
 
             God.instance._hit(0.09f);
 

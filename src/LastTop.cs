@@ -66,16 +66,16 @@ public class LastTop : MonoBehaviour
                     PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + 5);
                     Score.scoreValue += point;
                     Shields.instance._d_green(0.05f);
-                    int kl = PlayerPrefs.GetInt("Kills", 0);
+                    int kills = PlayerPrefs.GetInt("Kills", 0);
                     if (Health.fill < 1)
                     {
                         Health.fill += Health.sec;
                     }
                     coin.kills++;
 
-                    kl++;
+                    kills++;
 
-                    PlayerPrefs.SetInt("Kills", kl);
+                    PlayerPrefs.SetInt("Kills", kills);
 
                     God.instance._hit(0.1f);
                 }
@@ -105,13 +105,13 @@ public class LastTop : MonoBehaviour
                     Health.fill += Health.sec;
                 }
 
-                int kl = PlayerPrefs.GetInt("Kills", 0);
+                int kills = PlayerPrefs.GetInt("Kills", 0);
 
                 coin.kills++;
 
-                kl++;
+                kills++;
 
-                PlayerPrefs.SetInt("Kills", kl);
+                PlayerPrefs.SetInt("Kills", kills);
 
 
                 God.instance._hit(0.09f);

@@ -60,14 +60,14 @@ public class Shields : MonoBehaviour
 
         if (check_o() == "Orange"){
             _Orange_.gameObject.SetActive(true);
-            int coi = PlayerPrefs.GetInt("Orange_Shield",0);
+            int charges = PlayerPrefs.GetInt("Orange_Shield",0);
 
             // Stored charges above 5 still show as 5; the stored count itself is not reduced.
-            if(coi > 5){
+            if(charges > 5){
                 Dis_Orange.text = 5.ToString();
                 _fill_o =1;
-            }else if(coi <= 5){
-                Dis_Orange.text = coi.ToString();
+            }else if(charges <= 5){
+                Dis_Orange.text = charges.ToString();
                 _fill_o =1;
             }
           
@@ -79,13 +79,13 @@ public class Shields : MonoBehaviour
        
         if (check_g() == "Green"){
             _green_.gameObject.SetActive(true);
-            int coi = PlayerPrefs.GetInt("Green_Shield",0);
+            int charges = PlayerPrefs.GetInt("Green_Shield",0);
 
-           if(coi > 5){
+           if(charges > 5){
                 Dis_Green.text = 5.ToString();
                 _fill =1;
-            }else if(coi <= 5){
-                Dis_Green.text = coi.ToString();
+            }else if(charges <= 5){
+                Dis_Green.text = charges.ToString();
                 _fill =1;
             }
         }else{
@@ -105,19 +105,19 @@ public class Shields : MonoBehaviour
         
         // The displayed count is the live charge counter, so the text must always hold a plain
         // integer or Parse throws.
-        int a  = int.Parse(Dis_Orange.text);
-        if(a>0)
+        int orangeCharges  = int.Parse(Dis_Orange.text);
+        if(orangeCharges>0)
         {
              S_O =true;
             // Each time the bar goes below zero, one charge is removed both on screen and in
             // PlayerPrefs and the bar refills to 1.
             if (_fill_o<0)
             {
-                a--;
-                Dis_Orange.text = a.ToString();
-                int o = PlayerPrefs.GetInt("Orange_Shield",0);
-                o--;
-                PlayerPrefs.SetInt("Orange_Shield",o);
+                orangeCharges--;
+                Dis_Orange.text = orangeCharges.ToString();
+                int stored = PlayerPrefs.GetInt("Orange_Shield",0);
+                stored--;
+                PlayerPrefs.SetInt("Orange_Shield",stored);
                 _fill_o =1;
             }
 
@@ -125,17 +125,17 @@ public class Shields : MonoBehaviour
         S_O =false;  
         }
 
-        int b  = int.Parse(Dis_Green.text);
-        if(b>0)
+        int greenCharges  = int.Parse(Dis_Green.text);
+        if(greenCharges>0)
         {
              S_G=true;
             if (_fill<0)
             {
-                b--;
-                Dis_Green.text = b.ToString();
-                int o = PlayerPrefs.GetInt("Green_Shield",0);
-                o--;
-                PlayerPrefs.SetInt("Green_Shield",o);
+                greenCharges--;
+                Dis_Green.text = greenCharges.ToString();
+                int stored = PlayerPrefs.GetInt("Green_Shield",0);
+                stored--;
+                PlayerPrefs.SetInt("Green_Shield",stored);
                 _fill =1;
             }
 
@@ -146,15 +146,15 @@ public class Shields : MonoBehaviour
     }
 
     /// <summary>
-    /// Drains the green bar by a; the charge is spent on the next Update once the value is below
-    /// zero.
+    /// Drains the green bar by amount; the charge is spent on the next Update once the value is
+    /// below zero.
     /// </summary>
-    public void _d_green(float a){
-        _fill = _fill-a;
+    public void _d_green(float amount){
+        _fill = _fill-amount;
     }
 
-    public void _d_orange(float x){
-        _fill_o = _fill_o-x;
+    public void _d_orange(float amount){
+        _fill_o = _fill_o-amount;
     }
 
     void _unprotected(){

@@ -11,8 +11,8 @@ public class Statistics : MonoBehaviour
     public Text green;
     public Text orange;
     public Text lives;
-    float px;
-   string Stat;
+    float rating;
+   string rank;
 
     void Awake()
     {
@@ -34,11 +34,11 @@ public class Statistics : MonoBehaviour
 
     void Rating(){
        
-        int kills =  PlayerPrefs.GetInt("Kills",0);
-        int lives =  PlayerPrefs.GetInt("Plays",0);
+        int savedKills =  PlayerPrefs.GetInt("Kills",0);
+        int plays =  PlayerPrefs.GetInt("Plays",0);
         // Here ^ is integer XOR, not a power; when kills equals plays the divisor is zero and this
         // throws.
-        px = (kills^2+lives^2)/((kills-lives)*2);
+        rating = (savedKills^2+plays^2)/((savedKills-plays)*2);
     }
 
     /// <summary>
@@ -49,23 +49,23 @@ public class Statistics : MonoBehaviour
         int _high = PlayerPrefs.GetInt("HighScore");
         if(_high <= 200){
 
-            Stat ="Rookie";
+            rank ="Rookie";
         }else if (_high > 200 && _high <= 500){
-           Stat ="Amateur";
+           rank ="Amateur";
         }else if (_high > 500 && _high <=1000){
-           Stat ="Professional";
+           rank ="Professional";
         }else if(_high > 1000 && _high <= 2000){
-              Stat ="Mercenary";
+              rank ="Mercenary";
         }else if(_high > 2000 && _high <= 4000){
-              Stat ="Hitman";
+              rank ="Hitman";
         }else if(_high > 4000 && _high <= 8000){
-              Stat ="Marksmen";
+              rank ="Marksmen";
         }else if(_high > 8000 && _high <=16000){
-              Stat ="Ghost";
+              rank ="Ghost";
         }else if(_high >16000){
-              Stat ="Legendary";
+              rank ="Legendary";
             }
 
-            PlayerPrefs.SetString("Level",Stat);
+            PlayerPrefs.SetString("Level",rank);
     }
 }

@@ -98,13 +98,13 @@ public class Uncle : MonoBehaviour
                 // reused.
                 speed++;
 
-                int kl = PlayerPrefs.GetInt("Kills", 0);
+                int kills = PlayerPrefs.GetInt("Kills", 0);
 
                 coin.kills++;
 
-                kl++;
+                kills++;
 
-                PlayerPrefs.SetInt("Kills", kl);
+                PlayerPrefs.SetInt("Kills", kills);
 
                 God.instance._hit(0.09f);
             }
@@ -127,13 +127,13 @@ public class Uncle : MonoBehaviour
                 Invoke("end", 0.01f);
                 speed++;
 
-                int kl = PlayerPrefs.GetInt("Kills", 0);
+                int kills = PlayerPrefs.GetInt("Kills", 0);
 
                 coin.kills++;
 
-                kl++;
+                kills++;
 
-                PlayerPrefs.SetInt("Kills", kl);
+                PlayerPrefs.SetInt("Kills", kills);
 
             }
             if (tiger)
@@ -154,13 +154,13 @@ public class Uncle : MonoBehaviour
                     Health.fill += Health.sec;
                 }
 
-                int kl = PlayerPrefs.GetInt("Kills", 0);
+                int kills = PlayerPrefs.GetInt("Kills", 0);
 
                 coin.kills++;
 
-                kl++;
+                kills++;
 
-                PlayerPrefs.SetInt("Kills", kl);
+                PlayerPrefs.SetInt("Kills", kills);
 
                 God.instance._hit(0.09f);
             }
@@ -178,15 +178,15 @@ public class Uncle : MonoBehaviour
                     PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + 5);
                     Score.scoreValue += point;
                     Shields.instance._d_green(0.05f);
-                    int kl = PlayerPrefs.GetInt("Kills", 0);
+                    int kills = PlayerPrefs.GetInt("Kills", 0);
                     Instantiate(Explode, transform.position, Quaternion.identity);
                     ShowFloating();
                     Invoke("end", 0.01f);
                     coin.kills++;
 
-                    kl++;
+                    kills++;
 
-                    PlayerPrefs.SetInt("Kills", kl);
+                    PlayerPrefs.SetInt("Kills", kills);
 
                     God.instance._hit(0.1f);
                 }

@@ -88,12 +88,12 @@ public class Uncle_Top : MonoBehaviour
                 SoundManager.instance._Score();
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
-                int kl = PlayerPrefs.GetInt("Kills", 0);
+                int kills = PlayerPrefs.GetInt("Kills", 0);
                 coin.kills++;
 
-                kl++;
+                kills++;
 
-                PlayerPrefs.SetInt("Kills", kl);
+                PlayerPrefs.SetInt("Kills", kills);
             }
             if (_light)
             {
@@ -104,13 +104,13 @@ public class Uncle_Top : MonoBehaviour
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
 
-                int kl = PlayerPrefs.GetInt("Kills", 0);
+                int kills = PlayerPrefs.GetInt("Kills", 0);
 
                 coin.kills++;
 
-                kl++;
+                kills++;
 
-                PlayerPrefs.SetInt("Kills", kl);
+                PlayerPrefs.SetInt("Kills", kills);
             }
             if (rhondo)
             {
@@ -124,13 +124,13 @@ public class Uncle_Top : MonoBehaviour
                 Instantiate(Explode, transform.position, Quaternion.identity);
                 ShowFloating();
 
-                int kl = PlayerPrefs.GetInt("Kills", 0);
+                int kills = PlayerPrefs.GetInt("Kills", 0);
 
                 coin.kills++;
 
-                kl++;
+                kills++;
 
-                PlayerPrefs.SetInt("Kills", kl);
+                PlayerPrefs.SetInt("Kills", kills);
 
             }
 

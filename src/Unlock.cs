@@ -17,7 +17,7 @@ public class Unlock : MonoBehaviour
     /// </summary>
     int power = 10000;
     /// <summary>
-    /// Set to a short tag on some purchases; the shown code only writes it.
+    /// Set to a short tag on some purchases; confirm reads it to pick the panel it shows.
     /// </summary>
     public string unlocked = "";
     public GameObject _labelUnlocked;
@@ -574,13 +574,13 @@ public class Unlock : MonoBehaviour
         _Owned();
         
         // Any value other than "yes" or "no" leaves btnSuper as it was.
-        string _tvUnlocked = PlayerPrefs.GetString("Unlocked?", "no");
-        if(_tvUnlocked == "yes")
+        string allUnlocked = PlayerPrefs.GetString("Unlocked?", "no");
+        if(allUnlocked == "yes")
         {
             btnSuper.gameObject.SetActive(false);
             _labelUnlocked.gameObject.SetActive(true);
         }
-        else if(_tvUnlocked == "no")
+        else if(allUnlocked == "no")
         {
            btnSuper.gameObject.SetActive(true); 
         }
@@ -595,7 +595,7 @@ public class Unlock : MonoBehaviour
     /// </summary>
     void _Status()
     {
-        string _two = PlayerPrefs.GetString("Unlocked?", "no");
+        string allUnlocked = PlayerPrefs.GetString("Unlocked?", "no");
         //SCORE < 200
         if (highest < 200)
         {
@@ -619,7 +619,7 @@ public class Unlock : MonoBehaviour
             btnBlue.gameObject.SetActive(false);
         }
         //SCORE 200 - 549
-        if (highest >= 200 && highest < 550 || _two == "yes")
+        if (highest >= 200 && highest < 550 || allUnlocked == "yes")
         {
 
             _white.gameObject.SetActive(false);
@@ -643,7 +643,7 @@ public class Unlock : MonoBehaviour
 
         }
         //SCORE > 500, < 3000
-        if (highest > 500 && highest < 3000 || _two == "yes")
+        if (highest > 500 && highest < 3000 || allUnlocked == "yes")
         {
 
             _white.gameObject.SetActive(false);
@@ -666,7 +666,7 @@ public class Unlock : MonoBehaviour
             btnBlue.gameObject.SetActive(false);
         }
         //SCORE 3000 - 4999
-        if (highest >= 3000 && highest < 5000 || _two == "yes")
+        if (highest >= 3000 && highest < 5000 || allUnlocked == "yes")
         {
             _white.gameObject.SetActive(false);
             btnWhite.gameObject.SetActive(true);
@@ -688,7 +688,7 @@ public class Unlock : MonoBehaviour
             btnBlue.gameObject.SetActive(false);
         }
         //score >= 5000
-        if (highest >= 5000 || _two == "yes")
+        if (highest >= 5000 || allUnlocked == "yes")
         {
             _white.gameObject.SetActive(false);
             btnWhite.gameObject.SetActive(true);

@@ -7,13 +7,13 @@ public class thunderStrike : MonoBehaviour
 {
 
 	public CameraShake cameraShake;
-	private float x;
+	private float timer;
     // Start is called before the first frame update
     void Start()
     {
         // The int overload of Random.Range excludes the top value, giving 1 to 4 seconds here and
         // 2 to 4 below.
-        x = Random.Range(1,5);
+        timer = Random.Range(1,5);
 
         
     }
@@ -21,15 +21,15 @@ public class thunderStrike : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        x -=  Time.deltaTime;
+        timer -=  Time.deltaTime;
 
         // While paused the timer keeps counting down below zero, so a shake fires on the first
         // unpaused frame.
-        if(x <= 0 && Menus.isGamePaused ==false){
+        if(timer <= 0 && Menus.isGamePaused ==false){
 
         StartCoroutine(cameraShake.shake(.17f,.06f));
 
-        x = Random.Range(2,5);
+        timer = Random.Range(2,5);
         }
         
     }
